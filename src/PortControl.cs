@@ -37,6 +37,7 @@ namespace BradeVel.Drivers.TOY_LSIO
 			Button	btDefault=(Button)base.ControlGet("bnDefault");
 			Point	ptdefault=new Point(this.Size.Width-btDefault.Size.Width, this.Size.Height-btDefault.Size.Height);
 			btDefault.Location=ptdefault;
+			btDefault.Click+=new System.EventHandler(this.bnDefault_Click);
 		}
 
 		/// <summary> 
