@@ -505,6 +505,9 @@ namespace BradeVel.Drivers.TOY_LSIO
 					}
 					if(s_Formated=="")
 					{
+						// The text goes first: setting Value alone parses a pending out-of-range
+						// text again and clamps it to the Maximum.
+						nuProgNo.Text=nuProgNo.Minimum.ToString();
 						nuProgNo.Value=nuProgNo.Minimum;
 						nuProgNo.Text=nuProgNo.Value.ToString();
 						nuProgNo.Focus();
