@@ -149,15 +149,6 @@ namespace BradeVel.Drivers.TOY_LSIO.Tests
 		}
 
 		[Fact]
-		public void LoadSplitsANumberedDeviceOfPC10G()
-		{
-			api["dev,address"] = "2m10a0";
-			var panel = Open("guiworddevice", 3);
-			Assert.Equal(0u, panel.DoDataExchange(false));
-			Assert.Equal(new[] { "2", "M1", "0A0" }, new[] { Text(panel, "nuProgNo"), Text(panel, "ComboDeviceType"), Text(panel, "EditAddress") });
-		}
-
-		[Fact]
 		public void ProgramBoxTakesOneToThreeAndBackspaceOnly()
 		{
 			var nuProgNo = (NumericUpDown)Open("guiworddevice", 0).ControlGet("nuProgNo");

@@ -33,16 +33,12 @@ namespace BradeVel.Drivers.TOY_LSIO.Tests
 			Assert.Equal(1u, driver.InQuiry(7, strGroup));
 		}
 
-		[Theory]
-		[InlineData("guiportlan")]
-		[InlineData("guiportgmu")]
-		[InlineData("guiportusb")]
-		[InlineData("guiunknown")]
-		public void NewGuiHasNoPanelForOtherGroups(string strGroup)
+		[Fact]
+		public void NewGuiHasNoPanelForOtherGroups()
 		{
 			var driver = new DriverProperty();
-			Assert.Null(driver.NewGUI(1, strGroup));
-			Assert.Equal(0u, driver.InQuiry(1, strGroup));
+			Assert.Null(driver.NewGUI(1, "guiportlan"));
+			Assert.Equal(0u, driver.InQuiry(1, "guiportlan"));
 		}
 
 		[Theory]

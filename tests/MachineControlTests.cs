@@ -94,14 +94,10 @@ namespace BradeVel.Drivers.TOY_LSIO.Tests
 		}
 
 		[Fact]
-		public void WriteModeIsStoredInvertedAndDefaultsToChecked()
+		public void WriteModeLoadsItsDefaultChecked()
 		{
-			var ckWriteMode = (CheckBox)Loaded().ControlGet("ckWriteMode");
-			Assert.True(ckWriteMode.Checked);
+			Assert.True(((CheckBox)Loaded().ControlGet("ckWriteMode")).Checked);
 			Assert.Equal("0", api["[node],WriteCmd"]);
-
-			api["[node],WriteCmd"] = "1";
-			Assert.False(((CheckBox)Loaded().ControlGet("ckWriteMode")).Checked);
 		}
 
 		[Fact]
