@@ -69,8 +69,8 @@ namespace Example
 
 		private void ShowSummary()
 		{
-			tbSummary.Text=m_Driver.GetPropertySummary(DRIVER_ID, "[node,summary]")+""+
-				m_Driver.GetPropertySummary(DRIVER_ID, "[sio,summary]")+"dev,address: "+m_api["dev,address"];
+			tbSummary.Text=string.Concat(m_Driver.GetPropertySummary(DRIVER_ID, "[node,summary]"),
+				m_Driver.GetPropertySummary(DRIVER_ID, "[sio,summary]"), "dev,address: ", m_api["dev,address"]);
 		}
 
 		[STAThread]
