@@ -455,27 +455,27 @@ namespace BradeVel.Drivers.TOY_LSIO
 			}
 		}
 
-		private void ControlInitializeData(string strGroup, ushort usModel, ushort usDevKind)
+		private void ControlInitializeData(string strDevKind, ushort usModel, ushort usDevKind)
 		{
-			// Adds strGroup to the combo and the table only if the current model lists it.
-			if(this.DeviceExist(strGroup)==false)
+			// Adds strDevKind to the combo and the table only if the current model lists it.
+			if(this.DeviceExist(strDevKind)==false)
 				return;
 
-			object	obj=strGroup;
+			object	obj=strDevKind;
 			this.ComboDeviceType.Items.Add(obj);
 
 			// The key is cast to int because a boxed ushort never equals a boxed int, and the
 			// lookup in DoDataExchange also uses an int key. The |0x0100 and |0x0200 keys below
 			// already come out as int.
-			m_Tbl[(int)usDevKind]=strGroup;
+			m_Tbl[(int)usDevKind]=strDevKind;
 
-			if(this.ProgNoExist(strGroup)==true)
+			if(this.ProgNoExist(strDevKind)==true)
 			{
 				// Devices that take a program number are also registered under their code with
 				// 0x0100 or 0x0200 set. For example, X (0x0080) is found under 0x0080, 0x0180 and
 				// 0x0280.
-				m_Tbl[usDevKind |0x0100]=strGroup;
-				m_Tbl[usDevKind |0x0200]=strGroup;
+				m_Tbl[usDevKind |0x0100]=strDevKind;
+				m_Tbl[usDevKind |0x0200]=strDevKind;
 			}
 		}
 
@@ -555,12 +555,12 @@ namespace BradeVel.Drivers.TOY_LSIO
 					}
 					if(i<iLimit)
 					{
-						string	strTmpAsd="";
+						string	strPadding="";
 
 						for(; i<iLimit; ++i)
-							strTmpAsd+="0";
+							strPadding+="0";
 
-						EditAddress.Text=strTmpAsd+EditAddress.Text;
+						EditAddress.Text=strPadding+EditAddress.Text;
 					}
 				}
 
@@ -597,16 +597,16 @@ namespace BradeVel.Drivers.TOY_LSIO
 				{
 					this.m_api.DeviceItemToString(usModel, devBuffer, ref s_Formated, bIsBit);
 
-					ushort GetDevKind;
+					ushort usDevKind;
 					// The device kind is read from bytes 2 and 3, low byte first. For example,
 					// 0x80 then 0x01 gives 0x0180, which maps to X on models that take a program
 					// number.
-					GetDevKind=devBuffer[2];
-					GetDevKind = (ushort)(GetDevKind | (devBuffer[3]<<8));
+					usDevKind=devBuffer[2];
+					usDevKind = (ushort)(usDevKind | (devBuffer[3]<<8));
 						
 					// A kind that is missing from the table, or mapped to an empty name, falls
 					// through to the default address below.
-					string ComboType=(string)m_Tbl[(int)GetDevKind];
+					string ComboType=(string)m_Tbl[(int)usDevKind];
 					if(ComboType!=null && ComboType !="")
 					{
 						ComboDeviceType.Text=ComboType;

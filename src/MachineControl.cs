@@ -45,30 +45,30 @@ namespace BradeVel.Drivers.TOY_LSIO
             string stringTable;
             stringTable = this.GetType().Namespace + ".String";
             //文字列リソースファイルの読み込み
-            ResourceManager reservMng = new ResourceManager(stringTable, Assembly.GetExecutingAssembly());
+            ResourceManager resourceMng = new ResourceManager(stringTable, Assembly.GetExecutingAssembly());
 
             string header;		// PCタイプ
             string footer;		// 機種 
             string bufStr;		// 編集バッファ
 
-            footer = reservMng.GetString("Model");
-            header = reservMng.GetString("PC3");
+            footer = resourceMng.GetString("Model");
+            header = resourceMng.GetString("PC3");
             bufStr = header + " " + footer;
             cbSeries.Items.Add(bufStr);
 
-            header = reservMng.GetString("PC2");
+            header = resourceMng.GetString("PC2");
             bufStr = header + " " + footer;
             cbSeries.Items.Add(bufStr);
 
-            header = reservMng.GetString("PC3JT");
+            header = resourceMng.GetString("PC3JT");
             bufStr = header + " " + footer;
             cbSeries.Items.Add(bufStr);
 
-            header = reservMng.GetString("PC10G");
+            header = resourceMng.GetString("PC10G");
             bufStr = header + " " + footer;
             cbSeries.Items.Add(bufStr);
 
-            footer = reservMng.GetString("ModelMsg");
+            footer = resourceMng.GetString("ModelMsg");
             ModelMsg.Text = footer;
 
             // These keys must match the ones used in DoDataExchange so the titles attach to the
@@ -561,13 +561,13 @@ namespace BradeVel.Drivers.TOY_LSIO
                 try {
                     // 使用するリソースファイル名を組み立てる
                     string stringTable = this.GetType().Namespace + ".String";
-                    ResourceManager reservMng = new ResourceManager(stringTable, Assembly.GetExecutingAssembly());
+                    ResourceManager resourceMng = new ResourceManager(stringTable, Assembly.GetExecutingAssembly());
 
                     // 編集ボックスに入力できる"数値の範囲"を、プロパティ画面に表示する
                     string szBufRange = string.Format(base.GetRangeFormat(),
                                                         nuStation.Minimum.ToString(),
                                                         nuStation.Maximum.ToString()) +
-                                                            reservMng.GetString("Octal");
+                                                            resourceMng.GetString("Octal");
                     ShowRangeError(szBufRange);
                 }
                 catch {
