@@ -548,7 +548,7 @@ namespace BradeVel.Drivers.TOY_LSIO
             try {
                 value = decimal.Parse(target.Text);
                 if ((value < nuStation.Minimum) || (value > nuStation.Maximum) ||
-                    ((value % 10) > 7)) {
+                    ((value % DefOctBase) > DefOct)) {
                     bError = true;
                 }
             }
