@@ -500,7 +500,7 @@ namespace BradeVel.Drivers.TOY_LSIO
 					if(this.nuProgNo.Text!="")
 					{
 						ushort usTmp=Convert.ToUInt16(nuProgNo.Text);
-						if((decimal)usTmp >=nuProgNo.Minimum && (decimal)usTmp <=nuProgNo.Maximum)
+						if(usTmp >=nuProgNo.Minimum && usTmp <=nuProgNo.Maximum)
 							s_Formated=usTmp.ToString();
 					}
 					if(s_Formated=="")

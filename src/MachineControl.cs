@@ -379,7 +379,7 @@ namespace BradeVel.Drivers.TOY_LSIO
                 return false;
             }
 
-            decimal decVal = (decimal)0;
+            decimal decVal = 0;
             try
             {
                 decVal = System.Convert.ToDecimal(numCtrl.Text);
@@ -429,15 +429,15 @@ namespace BradeVel.Drivers.TOY_LSIO
             }
 
             // 値が減少しているか
-            if ((decimal)uValue < nuStation.Value)
+            if (uValue < nuStation.Value)
             {
                 int i;
                 // Steps through each block of ten below the Maximum. When the new value lands on a
                 // digit 8 or 9 in that block, it is moved to a boundary of the block.
                 for (i = 0; i < (int)nuStation.Maximum; i += DefOctBase)
                 {
-                    if ((i + DefOct <= (long)uValue) && 
-                        ((long)uValue < (i + DefOctBase)))
+                    if ((i + DefOct <= uValue) && 
+                        (uValue < (i + DefOctBase)))
                     {
                         nuStation.Value = i + DefOctBase;
                     }
@@ -447,13 +447,13 @@ namespace BradeVel.Drivers.TOY_LSIO
             }
 
             // 値が増加しているか
-            if ((decimal)uValue > nuStation.Value)
+            if (uValue > nuStation.Value)
             {
                 int i;
                 for (i = 0; i < (int)nuStation.Maximum; i += DefOctBase)
                 {
-                    if ((i + DefOct < (long)uValue) &&
-                        ((long)uValue <= (i + DefOctBase)))
+                    if ((i + DefOct < uValue) &&
+                        (uValue <= (i + DefOctBase)))
                     {
                         nuStation.Value = i + DefOct;
                     }
@@ -527,7 +527,7 @@ namespace BradeVel.Drivers.TOY_LSIO
             }
 
             // 0-9以外は無効とする
-            if ((e.KeyChar < (char)'0') || ((char)'9' < e.KeyChar))
+            if ((e.KeyChar < '0') || ('9' < e.KeyChar))
             {
                 e.Handled = true;
             }
