@@ -461,8 +461,7 @@ namespace BradeVel.Drivers.TOY_LSIO
 			if(this.DeviceExist(strDevKind)==false)
 				return;
 
-			object	obj=strDevKind;
-			this.ComboDeviceType.Items.Add(obj);
+			this.ComboDeviceType.Items.Add(strDevKind);
 
 			// The key is cast to int because a boxed ushort never equals a boxed int, and the
 			// lookup in DoDataExchange also uses an int key. The |0x0100 and |0x0200 keys below
@@ -656,9 +655,7 @@ namespace BradeVel.Drivers.TOY_LSIO
 		private ushort Get_Model()
 		{
 			// A null value converts to 0, which equals the PC3 series code.
-			object tmp=m_api["dev,model"];
-			ushort	esID=Convert.ToUInt16(tmp);
-			return esID;
+			return Convert.ToUInt16(m_api["dev,model"]);
 		}
 
 		private void DeviceControl_Changed(object sender, System.EventArgs e)

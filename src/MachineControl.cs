@@ -68,8 +68,7 @@ namespace BradeVel.Drivers.TOY_LSIO
             bufStr = header + " " + footer;
             cbSeries.Items.Add(bufStr);
 
-            footer = resourceMng.GetString("ModelMsg");
-            ModelMsg.Text = footer;
+            ModelMsg.Text = resourceMng.GetString("ModelMsg");
 
             // These keys must match the ones used in DoDataExchange so the titles attach to the
             // same properties.
